@@ -7,11 +7,9 @@ namespace ReturnPattern
 		public TValue Value { get; }
 		public TError Error { get; }
 		/// <summary>
-		/// Success is decided only by Value being non-null, not by Error. A failure built with a
-		/// non-null default value reports IsSuccess true, Success(null) reports failure, and for a
-		/// value-type TValue such as bool this is always true.
+		/// Success is decided by how the result was built, not by Value or Error.
 		/// </summary>
-		public bool IsSuccess { get => Value != null; }
+		public bool IsSuccess { get; protected init; }
 		public bool IsFailure { get => !IsSuccess; }
 		[Obsolete("HasValue is deprecated, use IsSuccess instead. Remove in future versions.")]
 		public bool HasValue { get => Value != null; }
@@ -23,6 +21,7 @@ namespace ReturnPattern
 		protected Return(TValue value)
 		{
 			Value = value;
+			IsSuccess = true;
 		}
 
 		protected Return(TError error)
@@ -149,7 +148,7 @@ namespace ReturnPattern
 		/// </summary>
 		public static Return Success(string message)
 		{
-			return new Return(message, true);
+			return new Return(message, true) { IsSuccess = true };
 		}
 
 		public static new Return<TValue> Success<TValue>(TValue value)
