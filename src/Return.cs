@@ -75,12 +75,12 @@ namespace ReturnPattern
 		{
 		}
 
-		public static Return<TValue> Success(TValue value)
+		public static new Return<TValue> Success(TValue value)
 		{
 			return new Return<TValue>(value);
 		}
 
-		public static new Return<TValue> Failure(string message)
+		public static Return<TValue> Failure(string message)
 		{
 			return new Return<TValue>(message);
 		}
@@ -122,17 +122,17 @@ namespace ReturnPattern
 		/// This resolves to the inherited Return&lt;TValue, Exception&gt;.Failure(error,
 		/// defaultValue), because Return&lt;TValue&gt; declares no exception overload.
 		/// </summary>
-		public static new Return<TValue, System.Exception> Failure<TValue>(System.Exception error, TValue value)
+		public static Return<TValue, System.Exception> Failure<TValue>(System.Exception error, TValue value)
 		{
 			return Return<TValue>.Failure(error, value);
 		}
 
-		public static new Return<TValue> Failure<TValue>(string message, TValue value)
+		public static Return<TValue> Failure<TValue>(string message, TValue value)
 		{
 			return Return<TValue>.Failure(message, value);
 		}
 
-		public static new Return<TValue, TError> Failure<TValue, TError>(TError error, TValue value) where TError : Exception
+		public static Return<TValue, TError> Failure<TValue, TError>(TError error, TValue value) where TError : Exception
 		{
 			return Return<TValue, TError>.Failure(error, value);
 		}
@@ -151,12 +151,12 @@ namespace ReturnPattern
 			return new Return(message, true) { IsSuccess = true };
 		}
 
-		public static new Return<TValue> Success<TValue>(TValue value)
+		public static Return<TValue> Success<TValue>(TValue value)
 		{
 			return Return<TValue>.Success(value);
 		}
 
-		public static new Return<TValue, TError> Success<TValue, TError>(TValue value) where TError : Exception
+		public static Return<TValue, TError> Success<TValue, TError>(TValue value) where TError : Exception
 		{
 			return Return<TValue, TError>.Success(value);
 		}
